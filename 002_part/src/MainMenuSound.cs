@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MainMenuSound : MonoBehaviour {
+
+	public AudioClip SoundClip;
+	static public AudioSource SoundSource;
+	
+	
+	
+	public virtual void Awake ()
+	{
+			AppController.isMusic=true;
+			AppController.isSound=true;
+		
+			SoundSource=(AudioSource)gameObject.AddComponent(typeof(AudioSource));
+			SoundSource.loop=true;
+			SoundSource.clip=SoundClip;
+			
+			if(AppController.isSound)
+			SoundSource.Play();
+	}
+
+	public virtual void Start (){
+	
+	}
+	
+	public virtual void Update (){
+		
+	}
+	
+	static public void StopSound()
+	{
+		SoundSource.Stop();
+		
+	}
+	
+	static public void PlaySound()
+	{
+			SoundSource.Play();
+	
+	}
+}
