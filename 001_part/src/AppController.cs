@@ -3,6 +3,8 @@ using UnityEngine;
 // Main Script
 [System.Serializable]
 public partial class AppController : MonoBehaviour {
+	public static bool isSound, isMusic, adMobCall, adMobShow;
+	public static int Score, ItemsDone, mins, gamePlayed, toPlay;
 	
 	static AppController(){
 		adMobCall = true;
