@@ -6,7 +6,7 @@ public class StopGamePlay : MonoBehaviour {
 
 	public virtual void Awake ()
 	{
-		var game = GameObject.Find("GamePlayM");
+		var game = GameObject.Find("GamePlaySound");
 		if (game)
 		{
 			GamePlaySound.AudioBegin=false;
