@@ -16,14 +16,14 @@ public class Congrates : MonoBehaviour {
 		if(Input.touchCount==1)
 		{
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
-				Vector2 touchPosij = new Vector2(touchPos.x, touchPos.y);		
+				Vector2 touchPoint = new Vector2(touchPos.x, touchPos.y);		
 					
 			
 				if(Input.GetTouch(0).phase==TouchPhase.Began  && detected==false)
 				{
 
 
-					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPosij))
+					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPoint))
 					if(btnType==1)
 					{
 						if(AppController.isMusic)

@@ -22,7 +22,7 @@ public class DragScrollerItems : MonoBehaviour {
 	if(Input.touchCount==1)
 		{
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
-				Vector2 touchPosij = new Vector2(touchPos.x, touchPos.y);		
+				Vector2 touchPoint = new Vector2(touchPos.x, touchPos.y);		
 					
 			
 				if(Input.GetTouch(0).phase==TouchPhase.Began  && detected==false)
@@ -30,12 +30,12 @@ public class DragScrollerItems : MonoBehaviour {
 							
 							
 							
-					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPosij) && detected==false)
+					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPoint) && detected==false)
 					{
 					
 						if(AppController.isMusic)
 						AppController.ClickSound();
-					    offset =new Vector2(transform.position.x-touchPosij.x,transform.position.y-touchPosij.y);
+					    offset =new Vector2(transform.position.x-touchPoint.x,transform.position.y-touchPoint.y);
 					  
 					
 						detected=true;
@@ -44,7 +44,7 @@ public class DragScrollerItems : MonoBehaviour {
 				}
 				if(detected)
 				{
-					transform.position = new Vector3(touchPosij.x+offset.x,touchPosij.y+offset.y,transform.position.z);
+					transform.position = new Vector3(touchPoint.x+offset.x,touchPoint.y+offset.y,transform.position.z);
 				
 				if(transform.position.y>=border==false)
 				{

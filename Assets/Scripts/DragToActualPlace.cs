@@ -8,7 +8,7 @@ public class DragToActualPlace : MonoBehaviour {
 	private Vector2 offset;
 	public GameObject ObjectToCollide;
 	private SpriteRenderer ObjectsSpriteRenderer;
-	private SpriteRenderer LayerOrder;
+	private SpriteRenderer OwnSpriteRenderer;
 	
 	
 	
@@ -20,7 +20,7 @@ public class DragToActualPlace : MonoBehaviour {
 	}
 	
 	public virtual void Start (){
-	LayerOrder=(SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+	OwnSpriteRenderer=(SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
 	}
 	
 	public virtual void Awake (){
@@ -34,21 +34,21 @@ public class DragToActualPlace : MonoBehaviour {
 		if(Input.touchCount==1)
 		{
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
-				Vector2 touchPosij = new Vector2(touchPos.x, touchPos.y);		
+				Vector2 touchPoint = new Vector2(touchPos.x, touchPos.y);		
 					
 			
 				if(Input.GetTouch(0).phase==TouchPhase.Began  && detected==false)
 				{
 					
 					
-					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPosij))
+					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPoint))
 					{
 						ObjectToCollide.SetActive(true);
 						
 						if(AppController.isMusic)
 						AppController.ClickSound();
 						
-					    offset =new Vector2(transform.position.x-touchPosij.x,transform.position.y-touchPosij.y);
+					    offset =new Vector2(transform.position.x-touchPoint.x,transform.position.y-touchPoint.y);
 					  
 					
 						detected=true;
@@ -58,7 +58,7 @@ public class DragToActualPlace : MonoBehaviour {
 				}
 				if(detected)
 				{
-					transform.position = new Vector3(touchPosij.x+offset.x,touchPosij.y+offset.y,transform.position.z);
+					transform.position = new Vector3(touchPoint.x+offset.x,touchPoint.y+offset.y,transform.position.z);
 				
 				if(transform.position.y>=border==false)
 				{
@@ -68,7 +68,7 @@ public class DragToActualPlace : MonoBehaviour {
 			transform.position = newPosition;
 				}
 				
-					LayerOrder.sortingOrder=3;
+					OwnSpriteRenderer.sortingOrder=3;
 					
 					if(gameObject.GetComponent<Renderer>().bounds.Intersects(ObjectToCollide.GetComponent<Renderer>().bounds))
 							{
@@ -77,9 +77,9 @@ public class DragToActualPlace : MonoBehaviour {
 								gameObject.SetActive(false);
 								
 							var opac=255;
-							var colorj = ObjectsSpriteRenderer.color;
-							colorj.a = opac;
-							ObjectsSpriteRenderer.color =colorj;
+							var color = ObjectsSpriteRenderer.color;
+							color.a = opac;
+							ObjectsSpriteRenderer.color =color;
 							
 							
 							}

@@ -52,9 +52,9 @@ public class GameStatus : MonoBehaviour {
 		{
 			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
 			text.fontSize=50;
-			for(var iObj1=0;iObj1<3;iObj1++)
+			for(var iObj=0;iObj<3;iObj++)
 			{
-			ScrollObjects[iObj1].SetActive(false);
+			ScrollObjects[iObj].SetActive(false);
 			}
 			if(AppController.mins==1)
 			{
@@ -81,9 +81,9 @@ public class GameStatus : MonoBehaviour {
 		{
 			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
 			text.fontSize=50;
-			for(var iObj2=0;iObj2<3;iObj2++)
+			for(var iObj=0;iObj<3;iObj++)
 			{
-			ScrollObjects[iObj2].SetActive(false);
+			ScrollObjects[iObj].SetActive(false);
 			}
 			if(AppController.mins==1)
 			{
@@ -112,9 +112,9 @@ public class GameStatus : MonoBehaviour {
 		{
 			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
 			text.fontSize=50;
-			for(var iObj3=0;iObj3<3;iObj3++)
+			for(var iObj=0;iObj<3;iObj++)
 			{
-			ScrollObjects[iObj3].SetActive(false);
+			ScrollObjects[iObj].SetActive(false);
 			}
 			if(AppController.mins==1)
 			{
@@ -140,9 +140,9 @@ public class GameStatus : MonoBehaviour {
 		if(AppController.ItemsDone==38)
 		{
 		
-			for(var iObj4=0;iObj4<3;iObj4++)
+			for(var iObj=0;iObj<3;iObj++)
 			{
-			ScrollObjects[iObj4].SetActive(false);
+			ScrollObjects[iObj].SetActive(false);
 			}
 			if(AppController.mins==1)
 			{

@@ -17,19 +17,19 @@ public class Trash : MonoBehaviour {
 		if(Input.touchCount==1)
 		{
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
-				Vector2 touchPosij = new Vector2(touchPos.x, touchPos.y);	
+				Vector2 touchPoint = new Vector2(touchPos.x, touchPos.y);	
 				
 					
 				if(Input.GetTouch(0).phase==TouchPhase.Began  && detected==false)
 				{
 					
 				
-					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPosij))
+					if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPoint))
 					{
 						if(AppController.isMusic)
 						AppController.ClickSound();
 						
-					    offset =new Vector2(transform.position.x-touchPosij.x,transform.position.y-touchPosij.y);
+					    offset =new Vector2(transform.position.x-touchPoint.x,transform.position.y-touchPoint.y);
 					  
 						
 						
@@ -41,7 +41,7 @@ public class Trash : MonoBehaviour {
 				}
 						if(detected)
 				{
-					transform.position = new Vector3(touchPosij.x+offset.x,touchPosij.y+offset.y,transform.position.z);
+					transform.position = new Vector3(touchPoint.x+offset.x,touchPoint.y+offset.y,transform.position.z);
 				
 			if(transform.position.y>=border==false)
 				{
