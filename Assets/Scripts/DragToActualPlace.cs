@@ -20,12 +20,12 @@ public class DragToActualPlace : MonoBehaviour {
 	}
 	
 	public virtual void Start (){
-	OwnSpriteRenderer=(SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+	OwnSpriteRenderer=gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	public virtual void Awake (){
 	
-		ObjectsSpriteRenderer=(SpriteRenderer)ObjectToCollide.GetComponent(typeof(SpriteRenderer));
+		ObjectsSpriteRenderer=ObjectToCollide.GetComponent<SpriteRenderer>();
 	
 	}
 	

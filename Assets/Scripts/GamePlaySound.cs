@@ -20,7 +20,7 @@ public class GamePlaySound : MonoBehaviour {
 		{
 			
 			DontDestroyOnLoad(gameObject);
-			SoundSource=(AudioSource)gameObject.AddComponent(typeof(AudioSource));
+			SoundSource=gameObject.AddComponent<AudioSource>();
 			SoundSource.loop=true;
 			SoundSource.clip=SoundClip;
 			SoundSource.volume=0.7f;

@@ -21,7 +21,7 @@ public class GameStatus : MonoBehaviour {
 	{
 		if(AppController.ItemsDone==40)
 		{
-			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
+			text=this.Score.GetComponent<GUIText>();
 			text.fontSize=50;
 			for(var iObj=0;iObj<3;iObj++)
 			{
@@ -50,7 +50,7 @@ public class GameStatus : MonoBehaviour {
 	{
 		if(AppController.ItemsDone==29)
 		{
-			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
+			text=this.Score.GetComponent<GUIText>();
 			text.fontSize=50;
 			for(var iObj=0;iObj<3;iObj++)
 			{
@@ -79,7 +79,7 @@ public class GameStatus : MonoBehaviour {
 	{
 		if(AppController.ItemsDone==39)
 		{
-			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
+			text=this.Score.GetComponent<GUIText>();
 			text.fontSize=50;
 			for(var iObj=0;iObj<3;iObj++)
 			{
@@ -110,7 +110,7 @@ public class GameStatus : MonoBehaviour {
 	{
 		if(AppController.ItemsDone==36)
 		{
-			text=(GUIText)this.Score.GetComponent(typeof(GUIText));
+			text=this.Score.GetComponent<GUIText>();
 			text.fontSize=50;
 			for(var iObj=0;iObj<3;iObj++)
 			{

@@ -16,7 +16,7 @@ public class MainMenu : MonoBehaviour {
 	public GameObject  Menu;
 	
 	public virtual void Awake (){
-	spriteChange=(SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+	spriteChange=GetComponent<SpriteRenderer>();
 	}
 		
 	public virtual void Start (){

@@ -13,7 +13,7 @@ public class MainMenuSound : MonoBehaviour {
 			AppController.isMusic=true;
 			AppController.isSound=true;
 		
-			SoundSource=(AudioSource)gameObject.AddComponent(typeof(AudioSource));
+			SoundSource=gameObject.AddComponent<AudioSource>();
 			SoundSource.loop=true;
 			SoundSource.clip=SoundClip;
 			

@@ -10,7 +10,7 @@ public class Stains : MonoBehaviour {
 	
 	public virtual void Start ()
 	{
-	anim=(Animator)GetComponent(typeof(Animator));
+	anim=GetComponent<Animator>();
 	anim.speed=0; 
 	}
 	

@@ -43,23 +43,15 @@ namespace UnityEngine {
 			active = value;
 		}
 
-		public Component AddComponent (Type type){
-			var component = (Component)Activator.CreateInstance(type);
+		public T AddComponent<T> () where T : Component, new() {
+			var component = new T();
 			component.gameObject = this;
 			components.Add(component);
 			return component;
 		}
 
-		public T AddComponent<T> () where T : Component {
-			return (T)AddComponent(typeof(T));
-		}
-
-		public Component GetComponent (Type type){
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
 		public T GetComponent<T> () where T : Component {
-			return (T)GetComponent(typeof(T));
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		public static GameObject Find (string name){
@@ -77,10 +69,6 @@ namespace UnityEngine {
 
 		public Transform transform {
 			get { return gameObject.transform; }
-		}
-
-		public Component GetComponent (Type type){
-			return gameObject.GetComponent(type);
 		}
 
 		public T GetComponent<T> () where T : Component {
