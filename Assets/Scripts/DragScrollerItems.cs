@@ -48,9 +48,8 @@ public class DragScrollerItems : MonoBehaviour {
 				
 				if(transform.position.y>=border==false)
 				{
-					var border2 = border;
 					Vector3 newPosition = transform.position;
-			newPosition.y = border2;
+			newPosition.y = border;
 			transform.position = newPosition;
 				}
 				}

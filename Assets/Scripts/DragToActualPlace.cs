@@ -62,9 +62,8 @@ public class DragToActualPlace : MonoBehaviour {
 				
 				if(transform.position.y>=border==false)
 				{
-					var border2 = border;
 					Vector3 newPosition = transform.position;
-			newPosition.y = border2;
+			newPosition.y = border;
 			transform.position = newPosition;
 				}
 				
@@ -76,9 +75,8 @@ public class DragToActualPlace : MonoBehaviour {
 								AppController.Score=AppController.Score + 10;
 								gameObject.SetActive(false);
 								
-							var opac=255;
 							var color = ObjectsSpriteRenderer.color;
-							color.a = opac;
+							color.a = 255;
 							ObjectsSpriteRenderer.color =color;
 							
 							

@@ -16,7 +16,7 @@ public class Loading : MonoBehaviour {
 	}
 
 	public virtual IEnumerator wait (){
-		yield return new WaitForSeconds((8));
+		yield return new WaitForSeconds(8);
 		Application.LoadLevel(1);
 	}
 }

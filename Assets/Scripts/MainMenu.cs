@@ -119,9 +119,8 @@ public class MainMenu : MonoBehaviour {
 						if(AppController.isMusic)
 						AppController.ClickSound();
 						
-						var marketUrlj =  "market://details?id=" + "com.PrileTro";
                         
-                   		  Application.OpenURL(marketUrlj);
+						Application.OpenURL("market://details?id=" + "com.PrileTro");
 					}
 				
 				detected=true;

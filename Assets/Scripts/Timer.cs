@@ -5,7 +5,6 @@ public class Timer : MonoBehaviour {
 	
 	public float timer;
 	private int seconds;
-	private int mins;
 
 
 	public virtual void Update ()
