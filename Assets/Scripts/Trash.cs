@@ -43,7 +43,7 @@ public class Trash : MonoBehaviour {
 				{
 					transform.position = new Vector3(touchPoint.x+offset.x,touchPoint.y+offset.y,transform.position.z);
 				
-			if(transform.position.y>=border==false)
+			if(transform.position.y<border)
 				{
 					Vector3 newPosition = transform.position;
 			newPosition.y = border;
